@@ -1,0 +1,41 @@
+using Code.Game.Gameplay.Player.Factory;
+using Code.Infrastructure.Audio;
+using Code.Infrastructure.Camera;
+using Code.Infrastructure.Generators;
+using Code.Infrastructure.Input;
+using Code.Infrastructure.Loadings;
+using Code.Infrastructure.Particles;
+using Code.Infrastructure.SceneLoader;
+using Code.Infrastructure.UI;
+using Code.Infrastructure.Volume;
+using Code.OfficeGame.Player;
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+using UnityEngine.ResourceManagement.AsyncOperations;
+
+namespace Code.Infrastructure.Configs
+{
+    /// <summary>
+    /// Field names equal the config type names, because the locator reads them one by one by name.
+    /// </summary>
+    [CreateAssetMenu(fileName = "ConfigReferences", menuName = "Configs/ConfigReferences")]
+    public class ConfigReferences :ScriptableObject
+    {
+        /// <summary>
+        /// String fields belong to the multi-asset configs; AssetReference fields each point to a
+        /// single config asset.
+        /// </summary>
+        public string VolumeSettings;
+        public string UIPanelSettings;
+        public string SceneInfo;
+        public AssetReference PlayerFactorySettings;
+        public string ParticleInfo;
+        public AssetReference InputServiceConfig;
+        public AssetReference GameCamera;
+        public AssetReference CanvasSettings;
+        public string AudioSourceSettings;
+        public AssetReference AudioSourcePrefab;
+        public AssetReference AudioMixerSettings;
+        public string AudioInfoConfig;
+    }
+}
