@@ -1,5 +1,4 @@
 using Code.Infrastructure.Generators;
-using Code.Infrastructure.Identifiers;
 using Code.Infrastructure.StateMachine;
 
 namespace Code.Infrastructure.Camera.CameraStates

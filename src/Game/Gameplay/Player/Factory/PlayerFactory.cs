@@ -5,6 +5,7 @@ using Reflex.Core;
 using Reflex.Injectors;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
+using Object = UnityEngine.Object;
 
 namespace Code.Game.Gameplay.Player.Factory
 {
@@ -21,9 +22,13 @@ namespace Code.Game.Gameplay.Player.Factory
 
         public async UniTask<GameObject> CreatePlayer()
         {
-            // Later calls return the cached instance instead of spawning another.
+            // Later calls return the cached instance instead of spawning another. The player outlives
+            // the level's single-mode scene load, so it is kept out of the scenes.
             if (_playerInstance is null)
+            {
                 _playerInstance = await Addressables.InstantiateAsync(_config.Config.Player).ToUniTask();
+                Object.DontDestroyOnLoad(_playerInstance);
+            }
             
             return _playerInstance;
         }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Code.Infrastructure.Audio
+{
+    public interface IAudioService
+    {
+        void SetAudioListener(AudioListener audioListener);
+    }
+}

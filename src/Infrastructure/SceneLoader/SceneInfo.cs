@@ -1,0 +1,11 @@
+using Code.Infrastructure.Generators;
+using UnityEngine;
+
+namespace Code.Infrastructure.SceneLoader
+{
+    [Config("Configs/SceneInfo", true)]
+    [CreateAssetMenu(fileName = "SceneInfo", menuName = "Configs/SceneInfo")]
+    public class SceneInfo : ScriptableObject
+    {
+    }
+}
