@@ -2,6 +2,7 @@ using System.Linq;
 using System.Reflection;
 using Code.Example;
 using Code.Game.OfficeGame.Location;
+using Code.Infrastructure.Audio;
 using Code.Infrastructure.Camera;
 using Code.Infrastructure.Configs;
 using Code.Infrastructure.Input;
@@ -45,10 +46,11 @@ namespace Code.Tests
             Assert.Same(cameraStateMachine, typeof(PlayerLocationChecker)
                 .GetField("_cameraStateMachine", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(player.GetComponent<PlayerLocationChecker>()));
 
-            // The camera is built from GameCamera, hears, outlives scene loads and follows the player in OpenMovement.
+            // The camera is built from GameCamera, its listener was handed to the audio service, it outlives scene loads and follows the player in OpenMovement.
             Assert.Equal((60f, 0.3f, 1000f, CameraClearFlags.Skybox, true),
                 (camera.fieldOfView, camera.nearClipPlane, camera.farClipPlane, camera.clearFlags, camera.GetUniversalAdditionalCameraData().renderPostProcessing));
-            Assert.True(camera.GetComponent<AudioListener>().enabled);
+            container.Resolve<IAudioService>().SetAudioListener(new GameObject().AddComponent<AudioListener>());
+            Assert.False(camera.GetComponent<AudioListener>().enabled);
             Assert.Equal("DontDestroyOnLoad", camera.gameObject.scene.name);
             Assert.Equal(CameraMode.OpenMovement, cameraStateMachine.CurrentBaseState.MyState);
             player.SetPositionAndRotation(new Vector3(1, 2, 3), Quaternion.identity);

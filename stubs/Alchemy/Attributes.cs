@@ -6,14 +6,16 @@ namespace Alchemy.Inspector
     [AttributeUsage(AttributeTargets.Field)]
     public class ShowIf : Attribute
     {
-        public ShowIf(string condition) => Condition = condition;
-        public string Condition { get; }
+        public ShowIf(string condition)
+        {
+        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
     public class HideIf : Attribute
     {
-        public HideIf(string condition) => Condition = condition;
-        public string Condition { get; }
+        public HideIf(string condition)
+        {
+        }
     }
 }

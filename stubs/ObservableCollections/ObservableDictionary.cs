@@ -22,7 +22,6 @@ namespace ObservableCollections
 
         public bool Remove(TKey key) => _dictionary.Remove(key);
         public bool ContainsKey(TKey key) => _dictionary.ContainsKey(key);
-        public bool TryGetValue(TKey key, out TValue value) => _dictionary.TryGetValue(key, out value);
     }
 
     public readonly record struct DictionaryAddEvent<TKey, TValue>(TKey Key, TValue Value);

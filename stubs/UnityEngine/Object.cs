@@ -43,7 +43,5 @@ namespace UnityEngine
                 transform = transform.parent;
             transform.gameObject.ownScene = SceneManager.dontDestroyOnLoadScene;
         }
-
-        public override string ToString() => name;
     }
 }

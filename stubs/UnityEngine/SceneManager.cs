@@ -22,8 +22,6 @@ namespace UnityEngine.SceneManagement
 
         public GameObject[] GetRootGameObjects() =>
             GameObject.all.Where(gameObject => gameObject && gameObject.ownScene == this && !gameObject.transform.parent).ToArray();
-
-        public override string ToString() => name;
     }
 
     public static class SceneManager
@@ -130,7 +128,6 @@ namespace UnityEngine
     {
         readonly UniTaskCompletionSource _source = new();
 
-        public bool isDone => _source.IsCompleted;
         public UniTask.Awaiter GetAwaiter() => _source.Task.GetAwaiter();
         internal void Complete() => _source.TrySetResult();
     }

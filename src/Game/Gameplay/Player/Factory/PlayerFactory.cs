@@ -5,7 +5,6 @@ using Reflex.Core;
 using Reflex.Injectors;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
-using Object = UnityEngine.Object;
 
 namespace Code.Game.Gameplay.Player.Factory
 {
@@ -22,12 +21,12 @@ namespace Code.Game.Gameplay.Player.Factory
 
         public async UniTask<GameObject> CreatePlayer()
         {
-            // Later calls return the cached instance instead of spawning another. The player outlives
-            // the level's single-mode scene load, so it is kept out of the scenes.
+            // Later calls return the cached instance instead of spawning another.
             if (_playerInstance is null)
             {
                 _playerInstance = await Addressables.InstantiateAsync(_config.Config.Player).ToUniTask();
-                Object.DontDestroyOnLoad(_playerInstance);
+                // Kept out of the scenes, so the level's single-mode scene load does not destroy it.
+                UnityEngine.Object.DontDestroyOnLoad(_playerInstance);
             }
             
             return _playerInstance;
