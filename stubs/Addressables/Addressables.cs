@@ -11,12 +11,6 @@ namespace UnityEngine.AddressableAssets
 {
     public class AssetReference
     {
-        public AssetReference()
-        {
-        }
-
-        public AssetReference(string guid) => AssetGUID = guid;
-
         public string AssetGUID { get; set; }
     }
 
