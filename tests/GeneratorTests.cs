@@ -17,14 +17,17 @@ namespace Code.Tests
         static string[] Lines(string text, string pattern) =>
             text.Split('\n').Select(line => line.Trim()).Where(line => Regex.IsMatch(line, pattern)).ToArray();
 
+        // The build compiles src/Generated, so what the generators write must be those files; the tests' own
+        // TestMixerGroup entries are left out.
         [Fact]
-        public void ConfigGenerator_RegistersWhatConfigLocatorRegistersLineForLine()
+        public void Generate_WritesTheFilesThatTheBuildCompiles()
         {
-            var generated = Lines(File.ReadAllText(Path.Combine(Folder, "ConfigLocator.Generated.cs")), @"ConfigReferences\.Add")
-                .Select(line => Regex.Replace(line, @"typeof\([\w.]+\.(\w+)\)", "typeof($1)"));
-            var handWritten = Lines(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../src/Infrastructure/Configs/ConfigLocator.cs")), @"ConfigReferences\.Add");
+            var checkedIn = Path.Combine(AppContext.BaseDirectory, "../../../../src/Generated");
 
-            Assert.Equal(handWritten, generated);
+            Assert.Equal(Directory.GetFiles(checkedIn).Select(Path.GetFileName).Order(), Directory.GetFiles(Folder).Select(Path.GetFileName).Order());
+            foreach (var file in Directory.GetFiles(checkedIn))
+                Assert.Equal(File.ReadAllText(file),
+                    Regex.Replace(File.ReadAllText(Path.Combine(Folder, Path.GetFileName(file))), @"\n {12}_audioMixerGroups\.Add\(Code\.Tests\.[^\n]*\n    \n", ""));
         }
 
         [Fact]
@@ -36,12 +39,14 @@ namespace Code.Tests
         }
 
         [Fact]
-        public void AudioMixerGenerator_AddsOneGroupPerAudioGroupType()
+        public void AudioMixerGenerator_WritesOneInitializeMixerWithAGroupPerMemberOfEveryMarkedEnum()
         {
-            var groups = Lines(File.ReadAllText(Path.Combine(Folder, "AudioMixer.Generated.cs")), @"_audioMixerGroups\.Add");
+            var text = File.ReadAllText(Path.Combine(Folder, "AudioMixer.Generated.cs"));
+            var groups = Lines(text, @"_audioMixerGroups\.Add");
 
-            Assert.Equal(Enum.GetNames<AudioGroupType>().Select(name => $"FindMatchingGroups(\"{name}\")"),
-                groups.Select(line => Regex.Match(line, @"FindMatchingGroups\(""\w+""\)").Value));
+            Assert.Single(Lines(text, "InitializeMixer"));
+            Assert.Equal(Enum.GetNames<AudioGroupType>().Append(nameof(TestMixerGroup.Ambience)).Select(name => $"FindMatchingGroups(\"{name}\")").Order(),
+                groups.Select(line => Regex.Match(line, @"FindMatchingGroups\(""\w+""\)").Value).Order());
         }
     }
 }

@@ -65,7 +65,7 @@ namespace Code.Tests
         }
 
         [Fact]
-        public void PoolManager_DeletingAPoolDestroysItsIdleInstancesAndLaterReleasesDoNothing()
+        public void PoolManager_DeletingAPoolDestroysItsIdleInstancesAndThoseReleasedLater()
         {
             var manager = new ParticlePoolManager();
             manager.CreatePoolOfParticles(new ParticleInfo { particlePartition = Dust.ParticlePartition, particleId = Dust.ID }, new GameObject("Prefab").AddComponent<ParticleSystem>());
@@ -77,7 +77,7 @@ namespace Code.Tests
             manager.ReleaseParticleSystem(Dust.ParticlePartition, Dust.ID, inUse);
 
             Assert.False(idle);
-            Assert.True(inUse);
+            Assert.False(inUse);
             Assert.Throws<KeyNotFoundException>(() => manager.GetParticleSystem(Dust.ParticlePartition, Dust.ID));
         }
     }

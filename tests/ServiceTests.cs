@@ -59,7 +59,7 @@ namespace Code.Tests
         }
 
         [Fact]
-        public void Loading_CountsDownAndCompletesOnce()
+        public async System.Threading.Tasks.Task Loading_CountsDownAndCompletesOnce()
         {
             var completions = 0;
             var loading = new Loading(2, () => completions++);
@@ -71,6 +71,9 @@ namespace Code.Tests
             loading.DoProgress();
             Host.RunFrames(1);
             Assert.Equal((1, -1, true), (completions, loading.CurrentProgress, frozen.IsCompleted));
+
+            // Waiting on a loading that has already completed returns at once.
+            await loading.FreezeTillDone();
         }
 
         [Fact]

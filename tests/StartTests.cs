@@ -56,6 +56,10 @@ namespace Code.Tests
             player.SetPositionAndRotation(new Vector3(1, 2, 3), Quaternion.identity);
             Host.RunFrames(1);
             Assert.Equal(new Vector3(1, 2, 3), camera.transform.position);
+
+            // Disposing the camera factory destroys the camera that it built.
+            ((System.IDisposable)container.Resolve<ICameraFactory>()).Dispose();
+            Assert.False(camera);
         }
 
         [Fact]

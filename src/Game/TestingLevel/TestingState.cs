@@ -22,7 +22,7 @@ namespace Code.Game.TestingLevel
     /// then places the player.
     /// </summary>
     [State(typeof(AppStates), typeof(AppStateMachineContext))]
-    public class TestingState : BaseState<AppStates, AppStateMachineContext>
+    public partial class TestingState : BaseState<AppStates, AppStateMachineContext>
     {
         public TestingState(AppStateMachineContext context) : base(context)
         {

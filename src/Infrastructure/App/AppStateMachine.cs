@@ -1,15 +1,12 @@
-using Code.Game.TestingLevel;
 using Code.Infrastructure.StateMachine;
 
 namespace Code.Infrastructure.App
 {
+    /// <summary>
+    /// The state machine generator writes the constructor, which registers every state of this context.
+    /// </summary>
     [Generators.StateMachine(typeof(AppStateMachineContext), typeof(AppStates))]
-    public class AppStateMachine : AbstractStateMachine<AppStates, AppStateMachineContext>
+    public partial class AppStateMachine : AbstractStateMachine<AppStates, AppStateMachineContext>
     {
-        public AppStateMachine(AppStateMachineContext context) : base(context)
-        {
-            TestingState testingState = new TestingState(StateMachineContext);
-            States.Add(testingState.MyState, testingState);
-        }
     }
 }

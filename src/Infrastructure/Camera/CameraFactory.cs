@@ -70,9 +70,9 @@ namespace Code.Infrastructure.Camera
         public void Dispose()
         {
             Addressables.Release(_configHandle);
-            // The camera was made with new GameObject rather than through Addressables, so this
-            // instance release is paired with no Addressables instantiation.
-            Addressables.ReleaseInstance(_camera.gameObject);
+            // The camera was made with new GameObject rather than through Addressables, so it is
+            // destroyed directly.
+            Object.Destroy(_camera.gameObject);
         }
     }
 }

@@ -9,11 +9,11 @@ using Reflex.Attributes;
 namespace Code.Infrastructure.Camera
 {
     /// <summary>
-    /// The constructor below registers the states by hand; each MyState key must be unique or Add
+    /// The generated constructor registers the states; each MyState key must be unique or Add
     /// throws.
     /// </summary>
     [Generators.StateMachine(typeof(CameraStateMachineContext), typeof(CameraMode))]
-    public class CameraStateMachine : AbstractStateMachine<CameraMode, CameraStateMachineContext>
+    public partial class CameraStateMachine : AbstractStateMachine<CameraMode, CameraStateMachineContext>
     {
         public UnityEngine.Camera Camera => StateMachineContext.cameraLoadedData.Camera;
         /// <summary>
@@ -23,18 +23,6 @@ namespace Code.Infrastructure.Camera
 
 
         public void LateUpdate() => ((BaseCameraState)CurrentBaseState).LateUpdate();
-
-
-        public CameraStateMachine(CameraStateMachineContext context) : base(context)
-        {
-
-            NoneCameraState cameraNotDefinedState = new NoneCameraState(StateMachineContext);
-            States.Add(cameraNotDefinedState.MyState, cameraNotDefinedState);
-            LocationTransitionState locationTransition = new LocationTransitionState(StateMachineContext);
-            States.Add(locationTransition.MyState, locationTransition);
-            OpenMovementCameraState openMovementState = new OpenMovementCameraState(StateMachineContext);
-            States.Add(openMovementState.MyState, openMovementState);
-        }
     }
 
 }

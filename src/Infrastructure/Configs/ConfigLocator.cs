@@ -21,7 +21,7 @@ namespace Code.Infrastructure.Configs
     /// <summary>
     /// Maps config types to their addressable reference, or to a string for multi-asset configs.
     /// </summary>
-    public class ConfigLocator : IConfigLocator
+    public partial class ConfigLocator : IConfigLocator
     {
         ConfigReferences _configReferences;
         readonly Dictionary<Type, AssetReference> _singleConfigReferences = new();
@@ -49,24 +49,10 @@ namespace Code.Infrastructure.Configs
         }
 
         /// <summary>
-        /// Matches the generator's layout: descending by type name, string fields in the multiple
+        /// Written by the config generator: descending by type name, string fields in the multiple
         /// map and AssetReference fields in the single map.
         /// </summary>
-        void LoadConfigs()
-        {
-            _multipleConfigReferences.Add(typeof(VolumeSettings), _configReferences.VolumeSettings);
-            _multipleConfigReferences.Add(typeof(UIPanelSettings), _configReferences.UIPanelSettings);
-            _multipleConfigReferences.Add(typeof(SceneInfo), _configReferences.SceneInfo);
-            _singleConfigReferences.Add(typeof(PlayerFactorySettings), _configReferences.PlayerFactorySettings);
-            _multipleConfigReferences.Add(typeof(ParticleInfo), _configReferences.ParticleInfo);
-            _singleConfigReferences.Add(typeof(InputServiceConfig), _configReferences.InputServiceConfig);
-            _singleConfigReferences.Add(typeof(GameCamera), _configReferences.GameCamera);
-            _singleConfigReferences.Add(typeof(CanvasSettings), _configReferences.CanvasSettings);
-            _multipleConfigReferences.Add(typeof(AudioSourceSettings), _configReferences.AudioSourceSettings);
-            _singleConfigReferences.Add(typeof(AudioSourcePrefab), _configReferences.AudioSourcePrefab);
-            _singleConfigReferences.Add(typeof(AudioMixerSettings), _configReferences.AudioMixerSettings);
-            _multipleConfigReferences.Add(typeof(AudioInfoConfig), _configReferences.AudioInfoConfig);
-        }
+        partial void LoadConfigs();
       
     }
 }

@@ -17,25 +17,11 @@ namespace Code.Infrastructure.Configs
 {
     /// <summary>
     /// Field names equal the config type names, because the locator reads them one by one by name.
+    /// The config generator writes the fields: string fields belong to the multi-asset configs;
+    /// AssetReference fields each point to a single config asset.
     /// </summary>
     [CreateAssetMenu(fileName = "ConfigReferences", menuName = "Configs/ConfigReferences")]
-    public class ConfigReferences :ScriptableObject
+    public partial class ConfigReferences :ScriptableObject
     {
-        /// <summary>
-        /// String fields belong to the multi-asset configs; AssetReference fields each point to a
-        /// single config asset.
-        /// </summary>
-        public string VolumeSettings;
-        public string UIPanelSettings;
-        public string SceneInfo;
-        public AssetReference PlayerFactorySettings;
-        public string ParticleInfo;
-        public AssetReference InputServiceConfig;
-        public AssetReference GameCamera;
-        public AssetReference CanvasSettings;
-        public string AudioSourceSettings;
-        public AssetReference AudioSourcePrefab;
-        public AssetReference AudioMixerSettings;
-        public string AudioInfoConfig;
     }
 }

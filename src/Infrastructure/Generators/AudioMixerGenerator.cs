@@ -39,7 +39,7 @@ namespace Code.Infrastructure.Generators
     
 ";
                 }
-                res += $@"
+                res = $@"
 #pragma warning disable CS0105 
 {usings}
 #pragma warning restore CS0105
@@ -53,8 +53,8 @@ private partial void InitializeMixer(){{
 }}";
 
             }
-            // Only one file name is used, so two marked enums emit two classes with the same name
-            // in a single file.
+            // Each pass rebuilds the one class from the entries of every marked enum so far, so the
+            // file holds a single InitializeMixer.
             context.AddCode("AudioMixer.Generated.cs", res);
         }
     }

@@ -40,6 +40,7 @@ namespace Code.Infrastructure.Loadings
                 Completed = true;
                 _completed?.Invoke();
                 _cts?.Dispose();
+                _cts = null;
             }
         }
 

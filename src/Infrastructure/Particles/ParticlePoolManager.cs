@@ -24,8 +24,8 @@ namespace Code.Infrastructure.Particles
         
         public void DeletePoolOfParticles(ParticlePartition partition, int id)
         {
-            // Clear destroys the idle instances only; systems currently handed out are not tracked
-            // here.
+            // Clear destroys the idle instances only; systems currently handed out are destroyed when
+            // they are released.
             _poolDictionary[partition][id].Pool.Clear();
             _poolDictionary[partition].Remove(id);
         }
@@ -39,10 +39,12 @@ namespace Code.Infrastructure.Particles
 
         public void ReleaseParticleSystem(ParticlePartition partition, int id, ParticleSystem particleSystem)
         {
-            // Only the id is checked, so a missing partition still throws; a deleted pool makes
-            // the release a no-op and leaves the instance alive.
+            // Only the id is checked, so a missing partition still throws; an instance of a deleted
+            // pool is destroyed.
             if (_poolDictionary[partition].ContainsKey(id))
                 _poolDictionary[partition][id].Release(particleSystem);
+            else
+                Object.Destroy(particleSystem.gameObject);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Code.Game.Gameplay.Player
     /// Keeps the camera on its target's pose every LateUpdate, once a target is set.
     /// </summary>
     [State(typeof(CameraMode), typeof(CameraStateMachineContext), manualInherit:true)]
-    public class OpenMovementCameraState : BaseCameraState
+    public partial class OpenMovementCameraState : BaseCameraState
     {
         private Transform _target;
 

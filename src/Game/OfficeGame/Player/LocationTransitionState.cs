@@ -9,7 +9,7 @@ namespace Code.OfficeGame.Player
     /// Puts the camera on the transition point's pose as soon as the point is given.
     /// </summary>
     [State(typeof(CameraMode), typeof(CameraStateMachineContext), manualInherit:true)]
-    public class LocationTransitionState : BaseCameraState
+    public partial class LocationTransitionState : BaseCameraState
     {
         public LocationTransitionState(CameraStateMachineContext context) : base(context)
         {

@@ -8,7 +8,7 @@ namespace Code.Infrastructure.Camera.CameraStates
     /// from BaseCameraState.
     /// </summary>
     [State(typeof(CameraMode), typeof(CameraStateMachineContext), manualInherit:true)]
-    public class NoneCameraState : BaseCameraState
+    public partial class NoneCameraState : BaseCameraState
     {
         public NoneCameraState(CameraStateMachineContext context) : base(context)
         {
