@@ -21,7 +21,7 @@ namespace Code.Infrastructure.Generators
             
             string textToPaste= "";
             string locator = "";
-            string className = "";
+            string fields = "";
             string usings = "";
             string refs = "";
             
@@ -29,20 +29,20 @@ namespace Code.Infrastructure.Generators
             // stable order between runs.
             foreach (var type in allTypes.OrderByDescending(o => o.Name))
             {
-                Config members = (Config)Attribute.GetCustomAttribute(type, typeof(Config));
+                Config attribute = (Config)Attribute.GetCustomAttribute(type, typeof(Config));
                 usings += $"using {type.Namespace};\n";
-                if (members.Multiple)
+                if (attribute.Multiple)
                 {
                     // Multiple configs are looked up by string, and single configs by
                     // AssetReference, matching the two locator dictionaries.
-                    className += $"public string {type.Name};\n";
+                    fields += $"public string {type.Name};\n";
                     locator += $@"
              _multipleConfigReferences.Add(typeof({type.FullName}), _configReferences.{type.Name});
 ";
                 }
                 else
                 {
-                    className += $"public AssetReference {type.Name};\n";
+                    fields += $"public AssetReference {type.Name};\n";
                     locator += $@"
              _singleConfigReferences.Add(typeof({type.FullName}), _configReferences.{type.Name});
 ";
@@ -79,7 +79,7 @@ namespace Code.Infrastructure.Generators
     namespace Code.Infrastructure.Configs{{
     public partial class ConfigReferences
     {{
-        {className}
+        {fields}
     }}
 }}
 ";

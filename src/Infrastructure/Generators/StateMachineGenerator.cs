@@ -22,11 +22,11 @@ namespace Code.Infrastructure.Generators
             var allTypes = TypeCache.GetTypesWithAttribute(typeof(StateMachine));
             foreach (var type in allTypes)
             {
-                StateMachine members = (StateMachine)Attribute.GetCustomAttribute(type, typeof(StateMachine));
+                StateMachine attribute = (StateMachine)Attribute.GetCustomAttribute(type, typeof(StateMachine));
 
                 var states = TypeCache.GetTypesWithAttribute(typeof(State))
                     .Where(st => ((State)Attribute.GetCustomAttribute(st, typeof(State))).StateMachineContext.FullName ==
-                                 members.StateMachineContextType.FullName);
+                                 attribute.StateMachineContextType.FullName);
                 string textToPaste = "";
                 string usings = "";
                 foreach (var state in states)
@@ -40,10 +40,10 @@ namespace Code.Infrastructure.Generators
 namespace {type.Namespace}
 {{
 
-public partial class {type.Name} : AbstractStateMachine<{members.StateMachineEnumType.FullName},{members.StateMachineContextType.FullName}>
+public partial class {type.Name} : AbstractStateMachine<{attribute.StateMachineEnumType.FullName},{attribute.StateMachineContextType.FullName}>
 {{
       
-        public {type.Name}({members.StateMachineContextType.FullName} context) : base(context)
+        public {type.Name}({attribute.StateMachineContextType.FullName} context) : base(context)
         {{ 
             {textToPaste}
         }}
@@ -62,10 +62,10 @@ public partial class {type.Name} : AbstractStateMachine<{members.StateMachineEnu
 
             foreach (var type in allTypes)
             {
-                State members = (State)Attribute.GetCustomAttribute(type, typeof(State));
+                State attribute = (State)Attribute.GetCustomAttribute(type, typeof(State));
                 string textToPaste = "";
-                if(!members.ManualInherit)
-                    textToPaste = $" : BaseState<{members.StateEnum.FullName}, {members.StateMachineContext.FullName}>";
+                if(!attribute.ManualInherit)
+                    textToPaste = $" : BaseState<{attribute.StateEnum.FullName}, {attribute.StateMachineContext.FullName}>";
                         string result = @$"
 
 // retard-generated
