@@ -53,7 +53,7 @@ namespace Code.Infrastructure.App
 
             await inputService.LoadConfigs();
             await particleLoader.LoadParticles();
-            cameraContext.cameraLoadedData = await cameraFactory.CreateCameraStateMachine();
+            cameraContext.cameraLoadedData = await cameraFactory.CreateCamera();
             cameraFactory.CreateCameraStateMachineRunner(cameraStateMachine);
             await cameraStateMachine.SwitchState(CameraMode.None);
 

@@ -26,7 +26,7 @@ namespace Code.Infrastructure.Camera
             _gameCameraConfigReference = configLocator.TryGetConfigAssetReference<GameCamera>();
         }
         
-        public async UniTask<CameraStateMachineContext.CameraLoadedData> CreateCameraStateMachine()
+        public async UniTask<CameraStateMachineContext.CameraLoadedData> CreateCamera()
         {
             _configHandle = Addressables.LoadAssetAsync<GameCamera>(_gameCameraConfigReference);
             await _configHandle;
@@ -59,7 +59,7 @@ namespace Code.Infrastructure.Camera
         }
         
         /// <summary>
-        /// Must run after CreateCameraStateMachine, since it attaches to the camera created there.
+        /// Must run after CreateCamera, since it attaches to the camera created there.
         /// </summary>
         public void CreateCameraStateMachineRunner(CameraStateMachine cameraStateMachine)
         {

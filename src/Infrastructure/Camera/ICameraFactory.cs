@@ -4,7 +4,7 @@ namespace Code.Infrastructure.Camera
 {
     public interface ICameraFactory
     {
-        UniTask<CameraStateMachineContext.CameraLoadedData> CreateCameraStateMachine();
+        UniTask<CameraStateMachineContext.CameraLoadedData> CreateCamera();
         void CreateCameraStateMachineRunner(CameraStateMachine cameraStateMachine);
     }
 }
