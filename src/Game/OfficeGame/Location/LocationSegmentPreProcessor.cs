@@ -15,9 +15,9 @@ namespace Code.Game.OfficeGame.Location
             // run.
             _locationSegment = rootGameObject.GetComponentInChildren<LocationSegment>();
             Debug.Log("ProcessWorldSpawnProperties " + MapBspGetters.GetString(entity, "classname"));
-            foreach (var h in mapBsp.Entities)
+            foreach (var mapEntity in mapBsp.Entities)
             {
-                Debug.Log("Entity " + MapBspGetters.GetClassname(h));
+                Debug.Log("Entity " + MapBspGetters.GetClassname(mapEntity));
             }
         }
         

@@ -12,7 +12,7 @@ namespace Code.Game.OfficeGame.Location
         /// <summary>
         /// Loads the stored location additively and puts the character at the stored pose.
         /// </summary>
-        public PlayerLocationManager(ISceneLoader sceneLoader, KinematicCharacterMotor kinematicCharacterController)
+        public PlayerLocationManager(ISceneLoader sceneLoader, KinematicCharacterMotor kinematicCharacterMotor)
         {
             _sceneLoader = sceneLoader;
             
@@ -26,7 +26,7 @@ namespace Code.Game.OfficeGame.Location
             // The cast requires LocationIDs values to match SceneId values. The load is not
             // awaited, so the character is placed before it finishes.
             _sceneLoader.LoadSceneAsync((SceneId)data.LocationID, LoadSceneMode.Additive);
-            kinematicCharacterController.SetPositionAndRotation(data.Position, data.Rotation);
+            kinematicCharacterMotor.SetPositionAndRotation(data.Position, data.Rotation);
         }
     }
 }
