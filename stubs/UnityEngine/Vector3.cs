@@ -3,6 +3,7 @@ namespace UnityEngine
 {
     public record struct Vector3(float x, float y, float z)
     {
+        public static Vector3 zero => new(0, 0, 0);
         public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 

@@ -56,7 +56,7 @@ namespace Code.Game.TestingLevel
             var player = await factory.CreatePlayer();
             var playerKinematicCharacterMotor = player.GetComponent<KinematicCharacterMotor>();
             var playerMovementController = player.GetComponent<PlayerMovementController>();
-            ((OpenMovementCameraState)Context.Camera.CurrentBaseState)!.SetTarget(player.transform);
+            ((OpenMovementCameraState)Context.Camera.CurrentBaseState).SetTarget(player.transform);
             
             await UniTask.WhenAll(
                 Context.SceneLoader.LoadSceneAsync(SceneId.Testing, LoadSceneMode.Single, true, (scene, builder) =>

@@ -33,8 +33,7 @@ namespace Code.Infrastructure.Particles
         public ParticleSystem GetParticleSystem(ParticlePartition partition , int id)
         {
             // Throws KeyNotFoundException when the partition or id has no pool.
-            ParticleSystem particleSystem = _poolDictionary[partition][id].Get();
-           return particleSystem;
+            return _poolDictionary[partition][id].Get();
         }
 
         public void ReleaseParticleSystem(ParticlePartition partition, int id, ParticleSystem particleSystem)

@@ -18,7 +18,7 @@ namespace Code.Game.OfficeGame.Location
             
             var data = new PlayerLastPositionData()
             {
-                Position = new Vector3(0, 0, 0), 
+                Position = Vector3.zero,
                 Rotation = Quaternion.identity,
                 LocationID = LocationIDs.TestOffice,
             };
