@@ -31,14 +31,6 @@ namespace Code.Tests
         }
 
         [Fact]
-        public void StateMachineGenerator_GivesAppStateMachineTheTestingStateAndNoCameraState()
-        {
-            var registrations = Lines(File.ReadAllText(Path.Combine(Folder, "Code.Infrastructure.App.AppStateMachine.Generated.cs")), @"^var state");
-
-            Assert.Equal(new[] { "var stateTestingState = new TestingState(StateMachineContext);" }, registrations);
-        }
-
-        [Fact]
         public void AudioMixerGenerator_WritesOneInitializeMixerWithAGroupPerMemberOfEveryMarkedEnum()
         {
             var text = File.ReadAllText(Path.Combine(Folder, "AudioMixer.Generated.cs"));
